@@ -1,0 +1,39 @@
+using UnityEngine;
+/// <summary>
+/// 汤勺
+/// </summary>
+public class SoupLadle : UnContainer
+{
+    [HideInInspector]
+    public Transform water;
+    public Color waterColor;
+
+    private void Start()
+    {
+        water = transform.Find("water");
+    }
+
+    /// <summary>
+    /// 装汤
+    /// </summary>
+    /// <param name="con"></param>
+    public void DoSomeThing(Container con)
+    {
+
+    }
+
+    private void Fill()
+    {
+    }
+    private void FallBowl()
+    {
+
+    }
+
+    private void Fall()
+    {
+        water.localPosition = new Vector3(0, 0, 0);
+        water.gameObject.SetActive(false);
+    }
+
+}
