@@ -23,7 +23,7 @@ public class Container : Item, IItem {
 
     //重载
     public void PickUp(Transform pra) {
-        foreach (UnContainer item in lst) {
+        foreach (UnContainer item in this.lst) {
             item.SetLayer(LayerMask.NameToLayer("handItem"));
         }
         //捡起 拿碗拿盘子喜爱他们的所有子物体  拿碗 层级 找名字对应的

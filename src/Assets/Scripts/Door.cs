@@ -4,6 +4,7 @@ using UnityEngine;
 
 public class Door : HightLight
 {
+    public enum DoorState { Open, Close }
     public Vector3 InitAngle = Vector3.zero; // 初始欧拉角
     public Vector3 RotateAngle = Vector3.zero;        //位移欧拉角
     public DoorState state = DoorState.Close;

@@ -1,0 +1,8 @@
+//容器类型 (锅也是Pan)
+public enum ContainerType
+{
+    Pan,
+    FryingPan,
+    Bowl,
+    Dish
+}

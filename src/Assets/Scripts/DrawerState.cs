@@ -1,0 +1,7 @@
+//抽屉的状态
+public enum DrawerState
+{
+    Open,
+    Close,
+    Moving
+}

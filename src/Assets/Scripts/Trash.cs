@@ -1,0 +1,6 @@
+using UnityEngine;
+
+//垃圾桶
+public class Trash : HightLight
+{
+}
