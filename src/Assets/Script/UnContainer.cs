@@ -69,7 +69,7 @@ public class UnContainer : Item,IItem {
         if (utensil)
         {
             StopCooking(utensil.pattern);
-            utensil.container = null;
+            utensil.unContainer = null;
             utensil = null;
         }
     }
