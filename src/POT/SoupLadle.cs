@@ -19,15 +19,27 @@ public class SoupLadle : UnContainer
     /// <param name="con"></param>
     public void DoSomeThing(Container con)
     {
-
+        if (con.containerType == ContainerType.Pan)
+        {
+            Fill();
+        }
+        else
+        {
+            FallBowl();
+        }
     }
 
     private void Fill()
     {
+        water.gameObject.SetActive(true);
+        water.GetComponent<MeshRenderer>().material.color = waterColor;
     }
     private void FallBowl()
     {
-
+        if (water.gameObject.activeSelf)
+        {
+            Fall();
+        }
     }
 
     private void Fall()
