@@ -73,6 +73,7 @@ public class Cutter : MonoBehaviour {
         newItem.GetComponent<UnContainer>().itemName = item.GetComponent<UnContainer>().itemName;
         newItem.GetComponent<UnContainer>().texPath = item.GetComponent<UnContainer>().texPath;
         newItem.AddComponent<ItemList>();
+        newItem.AddComponent<Temperature>();
         knief.lst.Add(newItem.GetComponent<UnContainer>());
         return newItem;
     }
