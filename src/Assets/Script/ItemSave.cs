@@ -5,10 +5,12 @@ public class ItemSave : MonoBehaviour {
     public int ID=-1;
     public void addkey()
     { 
+        SaveCtrl.Instance.ExistList(new Infomation(transform.position, transform.rotation, transform.localScale, LayerMask.LayerToName(gameObject.layer), gameObject.tag, ID, gameObject.name));
     }
 
     private void OnDestroy()
     {
+        SaveCtrl.Instance.RemoveList(ID);
     }
 
     private void Start()
@@ -18,5 +20,6 @@ public class ItemSave : MonoBehaviour {
             System.DateTime dt = System.DateTime.Now;
             ID = dt.Hour * 3600*1000 + dt.Minute * 60*1000 + dt.Second * 1000+dt.Millisecond+UnityEngine.Random.Range(0,10000);
         }
+        addkey();
     }
 }
