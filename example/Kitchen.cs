@@ -77,45 +77,47 @@ public static class Kitchen
 
     // ---- items ----
 
+    // an item: its script and a Rigidbody, tagged with what it is, on the item layer
+    static T Item<T>(string name, string tag, string itemName, Transform parent, Vector3 position = default) where T : Item, new()
+    {
+        GameObject o = Obj(name, parent, position);
+        o.tag = tag;
+        o.layer = Layer("item");
+        o.AddComponent<Rigidbody>();
+        T item = o.AddComponent<T>();
+        item.itemName = itemName;
+        item.layer = Layer("item");
+        return item;
+    }
+
     static GameObject Food<T>(string name, string itemName, int slices, int weight) where T : UnContainer, new()
     {
-        GameObject o = new GameObject(name) { tag = "uncontainer", layer = Layer("item") };
-        o.AddComponent<Rigidbody>();
-        T f = o.AddComponent<T>();
-        f.itemName = itemName;
+        T f = Item<T>(name, "uncontainer", itemName, null);
         f.texPath = name;
         f.isCanBeCut = true;
         f.weight = weight;
-        f.layer = Layer("item");
-        o.AddComponent<ItemList>();
-        o.AddComponent<Temperature>();
+        f.gameObject.AddComponent<ItemList>();
+        f.gameObject.AddComponent<Temperature>();
         for (int i = 0; i < slices; i++)
         {
-            GameObject s = Obj(i.ToString(), o.transform, new Vector3((i - (slices - 1) / 2f) * 0.4f, 0, 0));
+            GameObject s = Obj(i.ToString(), f.transform, new Vector3((i - (slices - 1) / 2f) * 0.4f, 0, 0));
             Box<MeshCollider>(s, new Vector3(0.35f, 1, 1), "Untagged", "item").convex = true;
         }
-        return o;
+        return f.gameObject;
     }
 
     // a container under its pivot; its first child is the body
     static GameObject Ware<T>(string name, string itemName, ContainerType type) where T : Container, new()
     {
         GameObject pivot = new GameObject(name + "Pivot");
-        GameObject o = Obj(name, pivot.transform);
-        o.tag = "container";
-        o.layer = Layer("item");
-        o.AddComponent<Rigidbody>();
-        T c = o.AddComponent<T>();
+        T c = Item<T>(name, "container", itemName, pivot.transform);
         c.containerType = type;
         c.lst = new List<UnContainer>();
-        c.itemName = itemName;
-        c.layer = Layer("item");
-        o.AddComponent<ItemList>();
-        Box<BoxCollider>(Obj("Body", o.transform), new Vector3(0.9f, 0.8f, 0.9f), "Untagged", "item");
+        c.gameObject.AddComponent<ItemList>();
+        Box<BoxCollider>(Obj("Body", c.transform), new Vector3(0.9f, 0.8f, 0.9f), "Untagged", "item");
         if (type == ContainerType.Pan)
         {
-            GameObject water = Hidden(Obj("water", o.transform, new Vector3(0, -0.7f, 0)));
-            water.AddComponent<MeshRenderer>();
+            Hidden(Obj("water", c.transform, new Vector3(0, -0.7f, 0))).AddComponent<MeshRenderer>();
         }
         return pivot;
     }
@@ -127,51 +129,31 @@ public static class Kitchen
         return o;
     }
 
-    static GameObject Knife(Transform parent, Vector3 position)
+    static void Knife(Transform parent, Vector3 position)
     {
-        GameObject o = Obj("Knief", parent, position);
-        o.tag = "knief";
-        o.layer = Layer("item");
-        o.AddComponent<Rigidbody>();
-        Knief k = o.AddComponent<Knief>();
-        k.itemName = "菜刀";
-        k.layer = Layer("item");
-        Box<BoxCollider>(Obj("Blade", o.transform, position), new Vector3(0.3f, 0.5f, 1.2f), "Untagged", "item");
-        GameObject cutter = Obj("Cutter", o.transform, position + new Vector3(0, -0.5f, 0));
+        Knief k = Item<Knief>("Knief", "knief", "菜刀", parent, position);
+        Box<BoxCollider>(Obj("Blade", k.transform, position), new Vector3(0.3f, 0.5f, 1.2f), "Untagged", "item");
+        GameObject cutter = Obj("Cutter", k.transform, position + new Vector3(0, -0.5f, 0));
         cutter.AddComponent<Cutter>().isCut = false;
         Box<BoxCollider>(cutter, new Vector3(0.2f, 0.2f, 0.2f), "Untagged", "trigger").isTrigger = true;
-        return o;
     }
 
-    static GameObject Seasoning<T>(string name, string itemName, string texPath, Transform parent, Vector3 position) where T : Seasoning, new()
+    static void Seasoning<T>(string name, string itemName, string texPath, Transform parent, Vector3 position) where T : Seasoning, new()
     {
-        GameObject o = Obj(name, parent, position);
-        o.tag = "seasoning";
-        o.layer = Layer("item");
-        o.AddComponent<Rigidbody>();
-        o.AddComponent<Animation>();
-        T s = o.AddComponent<T>();
-        s.itemName = itemName;
+        T s = Item<T>(name, "seasoning", itemName, parent, position);
+        s.gameObject.AddComponent<Animation>();
         s.texPath = texPath;
         s.offset = 0.5f;
-        Box<BoxCollider>(Obj("Body", o.transform, position), new Vector3(0.5f, 1, 0.5f), "Untagged", "item");
-        s.effect = Obj("effect", o.transform, position).AddComponent<ParticleSystem>();
-        return o;
+        Box<BoxCollider>(Obj("Body", s.transform, position), new Vector3(0.5f, 1, 0.5f), "Untagged", "item");
+        s.effect = Obj("effect", s.transform, position).AddComponent<ParticleSystem>();
     }
 
-    static GameObject Ladle(Transform parent, Vector3 position)
+    static void Ladle(Transform parent, Vector3 position)
     {
-        GameObject o = Obj("SoupLadle", parent, position);
-        o.tag = "supeLadle";
-        o.layer = Layer("item");
-        o.AddComponent<Rigidbody>();
-        SoupLadle l = o.AddComponent<SoupLadle>();
-        l.itemName = "汤勺";
-        l.layer = Layer("item");
+        SoupLadle l = Item<SoupLadle>("SoupLadle", "supeLadle", "汤勺", parent, position);
         l.waterColor = new Color(0.9f, 0.7f, 0.3f);
-        Box<BoxCollider>(Obj("Body", o.transform, position), new Vector3(0.4f, 1, 0.4f), "Untagged", "item");
-        Hidden(Obj("water", o.transform, position)).AddComponent<MeshRenderer>();
-        return o;
+        Box<BoxCollider>(Obj("Body", l.transform, position), new Vector3(0.4f, 1, 0.4f), "Untagged", "item");
+        Hidden(Obj("water", l.transform, position)).AddComponent<MeshRenderer>();
     }
 
     // ---- stations ----

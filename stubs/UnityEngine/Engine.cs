@@ -52,7 +52,6 @@ namespace UnityEngine
                 building++;
                 scenes[s]();
                 building--;
-                AwakePending();
             }
             AwakePending();
             foreach (MonoBehaviour s in Live()) if (!s.started) { s.started = true; Send(s, "Start"); }
@@ -81,6 +80,7 @@ namespace UnityEngine
             frame = 0;
             Input.held.Clear(); Input.down.Clear(); Input.up.Clear();
             PlayerPrefs.values.Clear();
+            Debug.last.Clear();
         }
 
         static IEnumerable<MonoBehaviour> Live() => scripts.ToArray().Where(s => s && s.awoken && s.gameObject.activeInHierarchy);
@@ -207,7 +207,7 @@ namespace UnityEngine
     // lines go to standard output; a line logged again in the next frames is counted, and the count printed when it stops
     public static class Debug
     {
-        static Dictionary<string, int> last = new Dictionary<string, int>(), now = new Dictionary<string, int>();
+        internal static Dictionary<string, int> last = new Dictionary<string, int>(), now = new Dictionary<string, int>();
 
         public static void Log(object message) => Print(message?.ToString() ?? "Null");
         public static void LogWarning(object message) => Print(message?.ToString() ?? "Null");
