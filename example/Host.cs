@@ -82,7 +82,7 @@ public static class Host
     {
         GameObject o = t.gameObject;
         if (!o.activeSelf) return;
-        Console.WriteLine($"{indent}{o.name} {t.position}" + (o.tag != "Untagged" ? " tag " + o.tag : "") + (o.layer != 0 ? " layer " + LayerMask.LayerToName(o.layer) : ""));
+        Console.WriteLine($"{indent}{o.name} {t.position}" + (t.localEulerAngles != Vector3.zero ? " turned " + t.localEulerAngles : "") + (o.tag != "Untagged" ? " tag " + o.tag : "") + (o.layer != 0 ? " layer " + LayerMask.LayerToName(o.layer) : ""));
         foreach (Component c in o.GetComponents<Component>().Where(c => !(c is Transform)))
             Console.WriteLine($"{indent}  : {c.GetType().Name} " + string.Join(", ", c.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance).Select(f => f.Name + "=" + Format(f.GetValue(c)))));
         for (int i = 0; i < t.childCount; i++) Look(t.GetChild(i), indent + "  ");

@@ -110,7 +110,7 @@ namespace UnityEngine
                 return new Vector3(Wrap(ex / Rad), Wrap(ey / Rad), Wrap(ez / Rad));
             }
         }
-        static float Wrap(float a) { a %= 360; if (a < 0) a += 360; return a > 359.9995f ? 0 : a; }
+        static float Wrap(float a) { a %= 360; if (a < 0) a += 360; return a > 359.9995f || a < 0.0005f ? 0 : a; }
 
         public static Quaternion operator *(Quaternion a, Quaternion b) => new Quaternion(
             a.w * b.x + a.x * b.w + a.y * b.z - a.z * b.y,
