@@ -200,6 +200,10 @@ public class KitchenTests : Play
         Do("key Space", "wait 1.6");
         Assert.Equal(DrawerState.Close, drawer.DrawerState);
         Assert.Equal(shut, drawer.transform.localPosition);
+        Aim(Table);
+        Do("key Space", "wait 1.6");
+        Assert.Equal(DrawerState.Close, drawer.DrawerState);
+        Assert.Null(drawer.GetComponent<HighlightableObject>());
     }
 
     [Fact]

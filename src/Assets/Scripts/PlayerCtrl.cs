@@ -91,6 +91,11 @@ public class PlayerCtrl : MonoBehaviour
                     ray_trash.GetComponent<Trash>().RemoveHightLight();
                 }
                 ray_trash = null;
+                if (ray_drawer)
+                {
+                    ray_drawer.RemoveHightLight();
+                }
+                ray_drawer = null;
                 ray_utensil = null;
                 if (hit.collider.gameObject.CompareTag("tabel"))
                 {
