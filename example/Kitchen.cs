@@ -14,7 +14,7 @@ public static class Kitchen
 
     public static void Register()
     {
-        Directory.CreateDirectory(Path.Combine(Application.dataPath, "Resources"));
+        Directory.CreateDirectory(Application.persistentDataPath);
         Engine.RegisterScene("Main", BuildMain);
         Engine.RegisterScene("Game", BuildGame);
         Engine.Prefab("Potato", "Food/Potato", () => Saved(Food<vegetables>("Potato", "土豆", 3, 300)));

@@ -89,7 +89,7 @@ public class MenuTests : Play
         Take(Table);
         Take(Sell(1));
         Do("key J");
-        string file = Path.Combine(Application.dataPath, "Resources", "InfomationItem.json");
+        string file = Path.Combine(Application.persistentDataPath, "InfomationItem.json");
         Assert.Equal(new[] { "null", "Potato", "Lemon" }, JsonUtility.FromJson<AllInfomation>(File.ReadAllText(file)).data.Select(i => i.name));
         Take(Trash);
         Do("key J");

@@ -19,7 +19,8 @@ public abstract class Play
     protected Play()
     {
         Console.SetOut(log);
-        Application.dataPath = Path.Combine(Path.GetTempPath(), "kitchen-tests", Guid.NewGuid().ToString("N"));
+        Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "kitchen-tests", Guid.NewGuid().ToString("N"));
+        Application.dataPath = Path.Combine(Application.persistentDataPath, "Data"); // a built player's: no Resources folder to write into
         Restart();
     }
 

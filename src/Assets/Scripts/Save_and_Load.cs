@@ -55,7 +55,7 @@ public class SaveCtrl : MonoBehaviour
     }
     private void Start()
     {
-        path = Application.dataPath + "/Resources/InfomationItem.json";
+        path = Application.persistentDataPath + "/InfomationItem.json";
         if(LoadFromFile()!=null)
         {
             Debug.Log("有文件");
