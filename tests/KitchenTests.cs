@@ -64,8 +64,13 @@ public class KitchenTests : Play
     {
         Take(Sell(3));
         Pot pot = Held.transform.GetChild(0).GetComponent<Pot>();
+        Do("key Space");
+        Assert.Equal("Point", Centre);
+        Assert.DoesNotContain("Exception", log.ToString());
         Take(Sell(1));
         Assert.Equal("柠檬", Assert.Single(pot.lst).itemName);
+        Aim(Potato);
+        Assert.Null(Find("Shop/SellLemon").GetComponent<HighlightableObject>());
     }
 
     [Fact]

@@ -126,6 +126,8 @@ public class PlayerCtrl : MonoBehaviour
                 if (ray_item != obj)
                 {
                     ray_tabel = null;
+                    if (ray_sell) ray_sell.GetComponent<Sell>().RemoveHightLight();
+                    ray_sell = null;
                     if (ray_item) ray_item.GetComponent<Item>().RemoveHightLight();
                     ray_item = obj;
                     ray_item.GetComponent<Item>().AddHightLight();
@@ -380,7 +382,7 @@ public class PlayerCtrl : MonoBehaviour
             {
                 if(hand_item)
                 {
-                    if(hand_item.GetComponent<Container>())
+                    if(hand_item.GetComponent<Container>() && !hit.collider.GetComponent<SellWare>())
                     {
                         if (ray_sell != hit.collider.gameObject)
                         {
