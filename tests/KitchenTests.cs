@@ -126,6 +126,9 @@ public class KitchenTests : Play
     {
         Take(Pot);
         Take(Potato);
+        Aim(Gas);
+        Take(Toast);
+        Assert.NotNull(Held);
         Take(Gas);
         Take(WareSwitch(0));
         Do("wait 2");

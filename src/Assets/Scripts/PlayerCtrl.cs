@@ -332,6 +332,7 @@ public class PlayerCtrl : MonoBehaviour
             {
                 if(ray_utensil!=hit.collider.gameObject)
                 {
+                    ray_utensil = null;
                     if(hand_item)
                     {
                         if(hand_item.tag == "container")
