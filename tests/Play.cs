@@ -20,7 +20,6 @@ public abstract class Play
     {
         Console.SetOut(log);
         Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "kitchen-tests", Guid.NewGuid().ToString("N"));
-        Application.dataPath = Path.Combine(Application.persistentDataPath, "Data"); // a built player's: no Resources folder to write into
         Restart();
     }
 

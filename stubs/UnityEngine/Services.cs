@@ -35,7 +35,6 @@ namespace UnityEngine
 
     public static class Application
     {
-        public static string dataPath { get; set; } = Path.Combine(Directory.GetCurrentDirectory(), "Assets");
         public static string persistentDataPath { get; set; } = Path.Combine(Directory.GetCurrentDirectory(), "persistentData");
     }
 
