@@ -88,7 +88,7 @@ public class PlayerCtrl : MonoBehaviour
                 ray_door = null;
                 if (ray_trash)
                 {
-                    ray_trash.GetComponent<Trash>().RemoveHightLight();
+                    ray_trash.RemoveHightLight();
                 }
                 ray_trash = null;
                 if (ray_drawer)
@@ -236,7 +236,7 @@ public class PlayerCtrl : MonoBehaviour
                     ray_tabel = null;
                     if (ray_trash)
                     {
-                        ray_trash.GetComponent<Trash>().RemoveHightLight();
+                        ray_trash.RemoveHightLight();
                     }
                     ray_trash = null;
                     if (ray_drawer)
@@ -257,7 +257,7 @@ public class PlayerCtrl : MonoBehaviour
                     {
                         if (ray_trash)
                         {
-                            ray_trash.GetComponent<Trash>().RemoveHightLight();
+                            ray_trash.RemoveHightLight();
                         }
                         UICtrl.Instance.HideItemList();
                         ray_trash = hit.collider.transform.parent.GetComponent<Trash>();
@@ -317,7 +317,7 @@ public class PlayerCtrl : MonoBehaviour
                     ray_door = null;
                     if (ray_trash)
                     {
-                        ray_trash.GetComponent<Trash>().RemoveHightLight();
+                        ray_trash.RemoveHightLight();
                     }
                     ray_trash = null;
                     if (ray_sell)
@@ -483,7 +483,7 @@ public class PlayerCtrl : MonoBehaviour
         ray_door = null;
         if (ray_trash)
         {
-            ray_trash.GetComponent<Trash>().RemoveHightLight();
+            ray_trash.RemoveHightLight();
         }
         ray_trash = null;
         if(ray_drawer)
