@@ -72,7 +72,7 @@ public class AndroidTool : MonoBehaviour
 
     public void Ad2Func()
     {
-        Debug.Log(string.Format("插屏广告"));
+        Debug.Log("插屏广告");
     }
 
     public void KeFu()

@@ -58,8 +58,7 @@ public class Knief : UnContainer
         {
             isCuting = true;
             des = transform.localPosition - new Vector3(0, 2.5f, 0);
-            int count = 0;
-            StartCoroutine("CutAction", count);
+            StartCoroutine("CutAction", 0);
         }
     }
 

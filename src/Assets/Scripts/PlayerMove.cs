@@ -90,7 +90,7 @@ public class PlayerMove : MonoBehaviour
     
     public Vector3 CheckMaxDistanceObject()
     {
-        Vector3 forword_point = view.forward - new UnityEngine.Vector3(0, hand_item_height,0);
+        Vector3 forword_point = view.forward - new Vector3(0, hand_item_height,0);
         Ray ray = new Ray(view.position, forword_point);
         Debug.DrawRay(ray.origin, ray.direction * 10, Color.yellow);
         RaycastHit hit;//碰撞邦定参数
