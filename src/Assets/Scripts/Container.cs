@@ -29,10 +29,10 @@ public class Container : Item, IItem {
         //捡起 拿碗拿盘子喜爱他们的所有子物体  拿碗 层级 找名字对应的
         List<Transform> lst = new List<Transform>();
         Transform par = transform.parent;
-        for (int i = 0; i < par.childCount; i--, i++) {
+        while (par.childCount > 0) {
 
-            lst.Add(par.GetChild(i));
-            par.GetChild(i).parent = par.parent;   //       obj 和 Bowl 异辈,obj和par异辈
+            lst.Add(par.GetChild(0));
+            par.GetChild(0).parent = par.parent;   //       obj 和 Bowl 异辈,obj和par异辈
         }
         par.position = transform.position;
         for (int i = 0; i < lst.Count; i++) {
